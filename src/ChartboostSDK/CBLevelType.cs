@@ -1,0 +1,14 @@
+namespace ChartboostSDK
+{
+	public enum CBLevelType
+	{
+		/// <summary>
+		/// This starts at 1, so the following members are 2 through 5.
+		/// </summary>
+		HIGHEST_LEVEL_REACHED = 1,
+		CURRENT_AREA,
+		CHARACTER_LEVEL,
+		OTHER_SEQUENTIAL,
+		OTHER_NONSEQUENTIAL
+	}
+}
