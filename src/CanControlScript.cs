@@ -199,7 +199,7 @@ public class CanControlScript : MonoBehaviour {
 
 		SteerWheelAngle = 0;
 
-		if (PlayerPrefs.GetString("Sound") == "FALSE") {
+		if (PlayerPrefs.GetInt("Sound") == 0) {
 			AudioListener.volume = 0;
 		} else {
 			AudioListener.volume = 1;
@@ -727,7 +727,7 @@ public class CanControlScript : MonoBehaviour {
 					// Adds the 20 seconds but leaves the game paused; the player resumes with the
 					// other button.
 					GoalTimer += 20;
-					PlayerPrefs.SetInt("Reward Video", 1);
+					PlayerPrefs.SetInt("RewardVideo", 1);
 					GoogleAnalyticsV3.instance.LogEvent("Fire Truck", "Game Play", "Reward Video Request", 1);
 					rewardVideo = false;
 				}

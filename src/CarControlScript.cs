@@ -242,12 +242,9 @@ public class CarControlScript : MonoBehaviour {
 			{
 				LevelCompleted = true;
 				IsLevelClearAd = true;
-				// Finishing the scene with build index 4 records the L3Completed flag in
-				// PlayerPrefs.
-				if(Application.loadedLevel == 4)
-				{
-				  PlayerPrefs.SetInt("L3Completed",1);	
-				}
+				// Finishing bus scene n records L(n-1)Completed, which unlocks the next page of
+				// the level selection.
+				PlayerPrefs.SetInt("L" + (Application.loadedLevel - 1) + "Completed",1);
 			}
 		}
 		

@@ -1,0 +1,174 @@
+// The start: plays the engine's part on a 1280x720 screen. It sets up scene 0, then takes the commands of the README, one a line.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+public class Host {
+	readonly Dictionary<int, List<Action>> plan = new Dictionary<int, List<Action>>();
+	readonly List<Touch> touches = new List<Touch>();
+	int ran;
+
+	public static void Main () {
+		Host host = new Host();
+		string line;
+		while ((line = Console.ReadLine()) != null && host.Run(line)) {
+		}
+	}
+
+	public Host () {
+		Engine.Reset();
+		Engine.setUp = Scenes.Build;
+		Engine.Load(0);
+	}
+
+	// Books what a command asks of each of the next n frames.
+	void Next (int n, Action action) {
+		for (int i = 1; i <= n; i++) {
+			if (!plan.ContainsKey(ran + i)) {
+				plan[ran + i] = new List<Action>();
+			}
+			plan[ran + i].Add(action);
+		}
+	}
+
+	void Frame () {
+		ran++;
+		Input.lastKeys = new HashSet<KeyCode>(Input.keys);
+		Input.keys.Clear();
+		Input.lastMouse = Input.mouse;
+		Input.mouse = false;
+		touches.Clear();
+		Engine.physics.Clear();
+		List<Action> due;
+		if (plan.TryGetValue(ran, out due)) {
+			due.ForEach(a => a());
+			plan.Remove(ran);
+		}
+		Input.touches = touches.ToArray();
+		Engine.Frame();
+	}
+
+	static GameObject Named (string name) {
+		return Engine.objects.Where(o => o.name == name).OrderBy(o => !o.activeInHierarchy).FirstOrDefault();
+	}
+
+	// Runs one command; false once the game has quit.
+	public bool Run (string line) {
+		string[] w = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		if (w.Length == 0) {
+			return true;
+		}
+		Func<int, float> f = i => float.Parse(w[i], System.Globalization.CultureInfo.InvariantCulture);
+		Func<int, int> count = i => w.Length > i ? int.Parse(w[i]) : 1;
+		try {
+			switch (w[0]) {
+			case "frames":
+				for (int i = count(1); i > 0 && !Engine.quit; i--) {
+					Frame();
+				}
+				break;
+			case "click":
+				Vector2 at = new Vector2(f(1), f(2));
+				Next(1, () => Engine.click = at);
+				break;
+			case "key":
+				KeyCode key = (KeyCode)Enum.Parse(typeof(KeyCode), w[1]);
+				Next(count(2), () => Input.keys.Add(key));
+				break;
+			case "touch":
+				Touch touch = new Touch { fingerId = int.Parse(w[1]), phase = (TouchPhase)Enum.Parse(typeof(TouchPhase), w[2]), position = new Vector2(f(3), Screen.height - f(4)) };
+				Next(count(5), () => touches.Add(touch));
+				break;
+			case "mouse":
+				Vector3 point = new Vector3(f(1), Screen.height - f(2), 0);
+				Next(count(3), () => {
+					Input.mouse = true;
+					Input.mousePosition = point;
+				});
+				break;
+			case "send":
+				Send(w[1], w[2], w[3], count(4));
+				break;
+			case "rpm":
+				Engine.rpm = f(1);
+				break;
+			case "place":
+				Named(w[1]).transform.position = new Vector3(f(2), f(3), f(4));
+				break;
+			case "load":
+				Engine.Load(int.Parse(w[1]));
+				break;
+			case "screen":
+				PrintScreen();
+				break;
+			case "show":
+				Show(Named(w[1]));
+				break;
+			case "prefs":
+				foreach (KeyValuePair<string, object> p in PlayerPrefs.prefs) {
+					Console.WriteLine(p.Key + " " + p.Value);
+				}
+				break;
+			case "quit":
+				return false;
+			default:
+				Console.WriteLine("unknown command: " + w[0]);
+				break;
+			}
+		} catch (Exception e) {
+			Console.WriteLine("cannot: " + line + " (" + e.Message + ")");
+		}
+		return !Engine.quit;
+	}
+
+	// What physics would report to the object named, from an object with that tag.
+	void Send (string name, string message, string tag, int n) {
+		Next(n, () => Engine.physics.Add(() => {
+			GameObject other = new GameObject(tag);
+			Engine.objects.Remove(other);
+			other.tag = tag;
+			other.AddComponent<Collider>();
+			object arg = message == "OnCollisionEnter" ? new Collision { gameObject = other } : message == "OnParticleCollision" ? (object)other : other.collider;
+			GameObject target = Named(name);
+			if (target.activeInHierarchy) {
+				target.SendMessage(message, arg);
+			}
+		}));
+	}
+
+	void PrintScreen () {
+		foreach (Engine.Drawn d in Engine.drawn) {
+			Console.WriteLine(d.what + " " + d.rect + " " + d.color + " " + d.rotation.ToString("0.0") + "°");
+		}
+		foreach (GUITexture t in Engine.objects.SelectMany(o => o.components.OfType<GUITexture>())) {
+			if (t.enabled && t.gameObject.activeInHierarchy) {
+				Rect r = t.pixelInset;
+				Console.WriteLine("GUITexture " + t.name + " " + new Rect(r.x, Screen.height - r.y - r.height, r.width, r.height));
+			}
+		}
+	}
+
+	static void Show (GameObject go) {
+		Console.WriteLine(go.name + (go.activeInHierarchy ? " active" : " inactive") + " at " + go.transform.position + " turned " + go.transform.rotation);
+		foreach (Component c in go.components.Where(c => !(c is Transform))) {
+			string line = "  " + c.GetType().Name;
+			if (c is Behaviour) {
+				line += ((Behaviour)c).enabled ? " enabled" : " disabled";
+			}
+			if (!(c is MonoBehaviour)) {
+				foreach (FieldInfo field in c.GetType().GetFields().Where(x => x.DeclaringType == c.GetType())) {
+					line += " " + field.Name + "=" + field.GetValue(c);
+				}
+			}
+			if (c is Renderer) {
+				line += " texture=" + ((Renderer)c).material.mainTexture;
+			}
+			if (c is Animation) {
+				line += string.Concat(((Animation)c).states.Select(s => " " + s.Key + ".speed=" + s.Value.speed));
+			}
+			Console.WriteLine(line);
+		}
+	}
+}
