@@ -28,13 +28,38 @@ public static class Scenes {
 		return new GUISkin { name = "skin", customStyles = Enumerable.Range(0, 20).Select(i => new GUIStyle { name = "style " + i }).ToArray() };
 	}
 
+	// The SDK start comes before the ad caller, so that its Start runs first.
 	static void MainMenu () {
+		InitializeSDK sdk = Obj("InitializeSDK").AddComponent<InitializeSDK>();
+		sdk.HeyzapID = "sample-heyzap-id";
+		sdk.AdmobInter = "ca-app-pub-0000000000000000/1111111111";
+		sdk.AdmobBanner = "ca-app-pub-0000000000000000/2222222222";
+		sdk.UnityID = "1000000";
+		AdCaller(true);
+		GameObject db = Obj("DB");
+		DB codes = db.AddComponent<DB>();
+		codes.DefaultLoad = 1;
+		codes.DefaultPause = 3;
+		codes.DefaultGameOver = 2;
+		codes.DefaultLevelClear = 5;
+		codes.DefaultReward = 6;
+		dataFetchScript fetch = db.AddComponent<dataFetchScript>();
+		fetch.Account = "sampleaccount";
+		fetch.gameAbbrev = "BFT";
 		MainMenu menu = Obj("MainMenu").AddComponent<MainMenu>();
 		menu.BG = Tex("BG");
 		menu.ExitBG = Tex("ExitBG");
 		menu.HelpScreenT = Tex("HelpScreenT");
 		menu.SettingsBG = Tex("SettingsBG");
 		menu.skin = Skin();
+	}
+
+	static void AdCaller (bool launchAd) {
+		AdCallerScript ads = Obj("AdCallerObject").AddComponent<AdCallerScript>();
+		ads.launchAd = launchAd;
+		ads.displayBanner = launchAd;
+		ads.intendedAdPosition = GoogleMobileAds.Api.AdPosition.Bottom;
+		Obj("GoogleAnalytics").AddComponent<GoogleAnalyticsV3>();
 	}
 
 	static void LevelSelection () {

@@ -27,6 +27,15 @@ public class Game {
 		return output.ToString().Substring(start);
 	}
 
+	// Runs frames until the output holds the text, as a request's answer comes in real time.
+	public string Until (string text, int frames = 600) {
+		string run = "";
+		for (int i = 0; i < frames && !run.Contains(text); i++) {
+			run += Run("frames 1");
+		}
+		return run;
+	}
+
 	public static bool Drew (string what) {
 		return Engine.drawn.Any(d => d.what == what);
 	}

@@ -106,7 +106,11 @@ namespace UnityEngine {
 		}
 
 		// Runs one frame of 1/60 s, in Unity's order.
+		// While a request is out, frames take their 1/60 s of real time too.
 		public static void Frame () {
+			if (routines.Any(p => p.www != null && !p.www.isDone)) {
+				System.Threading.Thread.Sleep(16);
+			}
 			frame++;
 			Time.deltaTime = Time.timeScale / 60f;
 			Time.time += Time.deltaTime;
