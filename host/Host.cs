@@ -75,6 +75,7 @@ public class Host {
 				break;
 			case "key":
 				KeyCode key = (KeyCode)Enum.Parse(typeof(KeyCode), w[1]);
+				Next(1, () => Input.lastKeys.Remove(key));
 				Next(count(2), () => Input.keys.Add(key));
 				break;
 			case "touch":
@@ -159,11 +160,9 @@ public class Host {
 			}
 			if (!(c is MonoBehaviour)) {
 				foreach (FieldInfo field in c.GetType().GetFields().Where(x => x.DeclaringType == c.GetType())) {
-					line += " " + field.Name + "=" + field.GetValue(c);
+					object value = field.GetValue(c);
+					line += " " + field.Name + "=" + (value is Material ? ((Material)value).mainTexture : value);
 				}
-			}
-			if (c is Renderer) {
-				line += " texture=" + ((Renderer)c).material.mainTexture;
 			}
 			if (c is Animation) {
 				line += string.Concat(((Animation)c).states.Select(s => " " + s.Key + ".speed=" + s.Value.speed));

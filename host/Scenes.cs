@@ -9,6 +9,8 @@ public static class Scenes {
 			MainMenu();
 		} else if (n == 1) {
 			LevelSelection();
+		} else if (n <= 5) {
+			BusLevel();
 		}
 	}
 
@@ -22,6 +24,23 @@ public static class Scenes {
 
 	static Texture2D Tex (string name) {
 		return new Texture2D { name = name };
+	}
+
+	static Transform Point (string name, Vector3 at) {
+		GameObject go = Obj(name);
+		go.transform.position = at;
+		return go.transform;
+	}
+
+	static T Add<T> (string name, GameObject parent = null) where T : Component, new() {
+		return Obj(name, parent).AddComponent<T>();
+	}
+
+	static GUITexture Button (string name, GameObject parent, float x, float y, float width, float height) {
+		GUITexture t = Add<GUITexture>(name, parent);
+		t.texture = Tex(name);
+		t.pixelInset = new Rect(x, y, width, height);
+		return t;
 	}
 
 	static GUISkin Skin () {
@@ -77,5 +96,112 @@ public static class Scenes {
 		page.UnLocked = Tex("UnLocked");
 		page.LockScreen = Tex("LockScreen");
 		page.skin = Skin();
+	}
+
+	// A stop's four passengers, each walking from the kerb in through the bus door at z, or out
+	// the other way; "Audience 5" has the longest way.
+	static GameObject Passengers (string name, GameObject parent, bool boarding, float z) {
+		GameObject group = Obj(name, parent);
+		string[] names = { "Audience", "Audience 1", "Audience 2", "Audience 5" };
+		for (int i = 0; i < 4; i++) {
+			GameObject passenger = Obj(names[i], group);
+			Vector3 kerb = new Vector3(4 + i, 0, z), door = new Vector3(1.5f, 0, z);
+			passenger.transform.position = boarding ? kerb : door;
+			PatrolMecScript walk = passenger.AddComponent<PatrolMecScript>();
+			walk.enabled = false;
+			walk.points = new[] { Point("Waypoint", new Vector3(3, 0, z)), Point("Waypoint", boarding ? door : kerb) };
+		}
+		return group;
+	}
+
+	static void BusLevel () {
+		GameObject bus = Obj("Bus");
+		CarControlScript car = bus.AddComponent<CarControlScript>();
+		bus.AddComponent<AudioSource>();
+		bus.AddComponent<Rigidbody>();
+		car.FL = Add<WheelCollider>("FL", bus);
+		car.FR = Add<WheelCollider>("FR", bus);
+		car.RL = Add<WheelCollider>("RL", bus);
+		car.RR = Add<WheelCollider>("RR", bus);
+		car.FL_Transform = Obj("FL_Mesh", bus).transform;
+		car.FR_Transform = Obj("FR_Mesh", bus).transform;
+		car.RL_Transform = Obj("RL_Mesh", bus).transform;
+		car.RR_Transform = Obj("RR_Mesh", bus).transform;
+		car.CarCrash = new AudioClip { name = "CarCrash" };
+		car.skin = Skin();
+		car.GPBG = Tex("GPBG");
+		car.LCBG = Tex("LCBG");
+		car.GOBG = Tex("GOBG");
+		car.BusonTop = Tex("BusonTop");
+		car.BusStopT = Tex("BusStopT");
+		car.steeringWheelTexture = Tex("SteeringWheel");
+		car.GoalTimer = 150;
+		car.TopSpeed = 60;
+		car.ReverseTopSpeed = -20;
+
+		car.PessengersIn = Passengers("PessengersIn", null, true, 40);
+		car.PessengersOut = Passengers("PessengersOut", null, false, 120);
+		GameObject stop1 = Obj("BusStop1");
+		car.OtherPessengersIn = Passengers("OtherPessengersIn", stop1, true, 200);
+		car.OtherPessengersOut = Passengers("OtherPessengersOut", Obj("BusStopEnd1"), false, 280);
+		car.Pessengers = car.PessengersIn.transform.FindChild("Audience 5").gameObject;
+		car.EndPessengers = car.PessengersOut.transform.FindChild("Audience 5").gameObject;
+		car.OtherPessengers = car.OtherPessengersIn.transform.FindChild("Audience 5").gameObject;
+		car.OtherEndPessengers = car.OtherPessengersOut.transform.FindChild("Audience 5").gameObject;
+
+		GameObject buttons = car.Buttons = Obj("Buttons");
+		car.AccTexture = Button("Acc", buttons, 1140, 20, 120, 160);
+		car.BrakeTexture = Button("Brake", buttons, 1000, 20, 120, 120);
+		car.ReverseT = Button("Reverse", buttons, 1140, 200, 120, 80);
+		car.DoorT = Button("Door", buttons, 560, 20, 120, 120);
+		car.DoorCloseT = Button("DoorClose", buttons, 700, 20, 120, 120);
+		car.PauseT = Button("Pause", buttons, 1180, 620, 80, 80);
+
+		car.MainCam = Obj("MainCam");
+		car.MainCam.AddComponent<Camera>();
+		car.MainCam.AddComponent<SmoothFollow>();
+		car.MainCam.AddComponent<MouseOrbit>();
+		car.MainCam.AddComponent<CamManager>().target = bus;
+		car.PessengerCam = Add<Camera>("PessengerCam").gameObject;
+		car.PessengerOutCam = Add<Camera>("PessengerOutCam").gameObject;
+		car.OtherPessengerCam = Add<Camera>("OtherPessengerCam").gameObject;
+		car.OtherPessengerOutCam = Add<Camera>("OtherPessengerOutCam").gameObject;
+		car.PessengerCam.SetActive(false);
+		car.PessengerOutCam.SetActive(false);
+		car.OtherPessengerCam.SetActive(false);
+		car.OtherPessengerOutCam.SetActive(false);
+
+		stop1.AddComponent<Renderer>();
+		car.BusStop1 = stop1;
+		car.BusStop2 = Add<Renderer>("BusStop2").gameObject;
+		car.BusStop3 = Add<Renderer>("BusStop3").gameObject;
+		car.BusStop4 = Add<Renderer>("BusStop4").gameObject;
+		car.Nav1 = Obj("Nav1");
+		car.Nav2 = Obj("Nav2");
+		car.Nav3 = Obj("Nav3");
+		car.Nav4 = Obj("Nav4");
+		car.SpeedText = Add<UnityEngine.UI.Text>("Speed");
+		car.Crashtxt = Add<UnityEngine.UI.Text>("Crash");
+		car.Timertxt = Add<UnityEngine.UI.Text>("Timer");
+
+		car.Arrow = Arrow("Arrow", 40);
+		car.ArrowEnd = Arrow("ArrowEnd", 120);
+		car.Arrow1 = Arrow("Arrow1", 200);
+		car.ArrowEnd1 = Arrow("ArrowEnd1", 280);
+		ArrowDirection guide = Add<ArrowDirection>("GuideArrow");
+		guide.target = new[] { stop1.transform, car.BusStop2.transform, car.BusStop3.transform, car.BusStop4.transform };
+		guide.rotationSpeed = 2;
+		stop1.transform.position = new Vector3(5, 0, 40);
+		car.BusStop2.transform.position = new Vector3(5, 0, 120);
+		car.BusStop3.transform.position = new Vector3(5, 0, 200);
+		car.BusStop4.transform.position = new Vector3(5, 0, 280);
+		Obj("Screenshots").AddComponent<takeScreenshot>();
+	}
+
+	static GameObject Arrow (string name, float z) {
+		GameObject arrow = Obj(name);
+		arrow.transform.position = new Vector3(5, 304, z);
+		arrow.AddComponent<arrowScript>();
+		return arrow;
 	}
 }

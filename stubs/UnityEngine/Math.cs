@@ -51,7 +51,7 @@ namespace UnityEngine {
 		public static Vector3 operator * (Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 		public static Vector3 operator * (float d, Vector3 a) { return a * d; }
 		public static Vector3 operator / (Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
-		public override string ToString () { return string.Format("({0:0.0}, {1:0.0}, {2:0.0})", x, y, z); }
+		public override string ToString () { return string.Format("({0:0.0}, {1:0.0}, {2:0.0})", x + 0f, y + 0f, z + 0f); }
 	}
 
 	public struct Quaternion {
@@ -92,7 +92,7 @@ namespace UnityEngine {
 
 		static float Degrees (double r) {
 			float d = (float)(r * 180 / Math.PI) % 360;
-			return d < 0 ? d + 360 : d;
+			return d < 0 ? d + 360 : d + 0f;
 		}
 
 		public static Quaternion LookRotation (Vector3 forward) {
