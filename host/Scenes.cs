@@ -11,6 +11,8 @@ public static class Scenes {
 			LevelSelection();
 		} else if (n <= 5) {
 			BusLevel();
+		} else if (n <= 11) {
+			FireLevel();
 		}
 	}
 
@@ -203,5 +205,79 @@ public static class Scenes {
 		arrow.transform.position = new Vector3(5, 304, z);
 		arrow.AddComponent<arrowScript>();
 		return arrow;
+	}
+
+	static void FireLevel () {
+		GameObject prefab = Obj("Buttons");
+		Button("Acc", prefab, 1140, 20, 120, 160);
+		Button("Brake", prefab, 1000, 20, 120, 120);
+		Button("Reverse", prefab, 860, 20, 120, 120);
+		Button("Pause", prefab, 1180, 620, 80, 80);
+		Button("Water", prefab, 1140, 220, 120, 120);
+		Button("WaterActive", prefab, 1140, 220, 120, 120);
+		Button("Alarm", prefab, 1000, 220, 120, 120);
+		Button("AlarmActive", prefab, 1000, 220, 120, 120);
+		Engine.AddResource("Buttons", prefab);
+		foreach (string name in new[] { "bgGP", "bgLF", "bgLC", "TruckHealth", "Gameplay", "stay3" }) {
+			Engine.AddResource(name, Tex(name));
+		}
+		Engine.AddResource("Sounds/Click", new AudioClip { name = "Click" });
+		Engine.AddResource("Sounds/Back", new AudioClip { name = "Back" });
+		GameObject blast = Obj("Blast");
+		Engine.AddResource("Blast", blast);
+
+		GameObject truck = Obj("Truck");
+		CanControlScript can = truck.AddComponent<CanControlScript>();
+		truck.AddComponent<AudioSource>();
+		truck.AddComponent<Rigidbody>();
+		can.FL = Add<WheelCollider>("FL", truck);
+		can.FR = Add<WheelCollider>("FR", truck);
+		can.RL = Add<WheelCollider>("RL", truck);
+		can.RR = Add<WheelCollider>("RR", truck);
+		can.FL_Transform = Obj("FL_Mesh", truck).transform;
+		can.FR_Transform = Obj("FR_Mesh", truck).transform;
+		can.RL_Transform = Obj("RL_Mesh", truck).transform;
+		can.RR_Transform = Obj("RR_Mesh", truck).transform;
+		can.waterFall = Obj("Water", truck);
+		can.waterFall.AddComponent<ParticleEmitter>();
+		can.waterFall.AddComponent<AudioSource>();
+		can.alarm = Obj("Siren", truck);
+		can.alarm.AddComponent<AudioSource>();
+		can.blastEff = blast;
+		can.CarCrash = new AudioClip { name = "CarCrash" };
+		can.blastSFX = new AudioClip { name = "Blast" };
+		can.SpeedText = Add<UnityEngine.UI.Text>("Speed");
+		can.Crashtxt = Add<UnityEngine.UI.Text>("Crash");
+		can.Timertxt = Add<UnityEngine.UI.Text>("Timer");
+		can.GoalTimer = 60;
+		can.ReverseTopSpeed = -20;
+		can.skin = Skin();
+		can.steeringWheelTexture = Tex("SteeringWheel");
+
+		GameObject fire = can.firePlace = Obj("Fire");
+		fire.transform.position = new Vector3(0, 0, 40);
+		fire.AddComponent<FireScript>().truck = can;
+		fire.AddComponent<ParticleEmitter>();
+		fire.AddComponent<AudioSource>();
+
+		GameObject intro = Obj("StartCam");
+		StartCamCtrl cam = intro.AddComponent<StartCamCtrl>();
+		EasyRoads3D.SplineController spline = intro.AddComponent<EasyRoads3D.SplineController>();
+		intro.AddComponent<EasyRoads3D.SplineInterpolator>();
+		Add<Camera>("IntroCam", intro);
+		GameObject nodes = Obj("SplineRoot");
+		Vector3[] path = { new Vector3(0, 30, 80), new Vector3(30, 20, 40), new Vector3(20, 10, 0), new Vector3(0, 5, -10) };
+		foreach (Vector3 at in path) {
+			Point("Node", at).parent = nodes.transform;
+		}
+		spline.SplineRoot = nodes;
+		spline.Duration = 4;
+		spline.OrientationMode = eOrientationMode.TANGENT;
+		cam.startPos = Point("StartPos", path[0]);
+		cam.endPos = Point("EndPos", path[3]);
+		cam.gameCam = Add<Camera>("GameCam");
+		cam.gameCam.enabled = false;
+
+		AdCaller(false);
 	}
 }
