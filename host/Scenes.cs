@@ -13,6 +13,8 @@ public static class Scenes {
 			BusLevel();
 		} else if (n <= 11) {
 			FireLevel();
+		} else if (n == 12) {
+			Story();
 		}
 	}
 
@@ -279,5 +281,56 @@ public static class Scenes {
 		cam.gameCam.enabled = false;
 
 		AdCaller(false);
+	}
+
+	static Animation Animated (string name, Vector3 at) {
+		GameObject go = Obj(name);
+		go.transform.position = at;
+		return go.AddComponent<Animation>();
+	}
+
+	// The three story groups, and beside them, active from the start, the pieces each job runs on.
+	static void Story () {
+		control_scene control = Obj("control_scene").AddComponent<control_scene>();
+		control.main_game = Obj("main_game");
+		control.mission_scene = Obj("mission_scene");
+		control.reporter_scene = Obj("reporter_scene");
+		control.main_game.SetActive(false);
+		control.reporter_scene.SetActive(false);
+		control.text = Obj("StoryText");
+		control.skin = Skin();
+
+		Animation shooter = Animated("Shooter", Vector3.zero);
+		shooter.gameObject.AddComponent<movescript>().point1 = Point("ShooterPoint", new Vector3(10, 0, 50));
+		shooter.gameObject.AddComponent<AudioSource>();
+		Animated("Main", new Vector3(10, 0, 52)).gameObject.AddComponent<play_anim_main>();
+		Animated("Victim", new Vector3(12, 0, 52)).gameObject.AddComponent<playanim>();
+
+		movescript1 runner = Animated("Runner", new Vector3(-20, 0, 0)).gameObject.AddComponent<movescript1>();
+		runner.Car = Obj("RunnerCar");
+		Obj("ParkedCar").AddComponent<car_dactivate>().Car = Obj("HiddenCar");
+
+		GameObject walker = Obj("Walker");
+		walker.transform.position = new Vector3(-10, 0, 0);
+		walker.AddComponent<anim_script>().point1 = Point("WalkerPoint", new Vector3(-10, 0, 30));
+		GameObject orbit = Add<Camera>("OrbitCam").gameObject;
+		orbit.transform.position = new Vector3(0, 10, -20);
+		orbit.AddComponent<cam_rotat>().point1 = Point("OrbitPoint", new Vector3(0, 0, 10));
+
+		Obj("CameraOn").AddComponent<activatecamera>().camera = Add<Camera>("TurnedOnCam").gameObject;
+		Obj("CameraOff").AddComponent<deactivate>().camera = Add<Camera>("TurnedOffCam").gameObject;
+		Obj("TurnedOnCam").SetActive(false);
+
+		istrigger dummy = Obj("Dummy").AddComponent<istrigger>();
+		dummy.ragdol = Obj("Ragdoll");
+		dummy.ragdol.SetActive(false);
+		dummy.normal = Obj("Model");
+		dummy.cam1 = Add<Camera>("DummyCam1").gameObject;
+		dummy.cam2 = Add<Camera>("DummyCam2").gameObject;
+
+		Obj("Spinner").AddComponent<UVScroller>();
+		CarControl wheel = Obj("CarControl").AddComponent<CarControl>();
+		wheel.SteeringWheel = Tex("SteeringWheel");
+		wheel.PivotT = Tex("Pivot");
 	}
 }
