@@ -47,6 +47,12 @@ public static class Scenes {
 		return t;
 	}
 
+	// A wheel of radius 0.5 and its mesh.
+	static WheelCollider Wheel (string name, GameObject vehicle, out Transform mesh) {
+		mesh = Obj(name + "_Mesh", vehicle).transform;
+		return Add<WheelCollider>(name, vehicle);
+	}
+
 	static GUISkin Skin () {
 		return new GUISkin { name = "skin", customStyles = Enumerable.Range(0, 20).Select(i => new GUIStyle { name = "style " + i }).ToArray() };
 	}
@@ -123,14 +129,10 @@ public static class Scenes {
 		CarControlScript car = bus.AddComponent<CarControlScript>();
 		bus.AddComponent<AudioSource>();
 		bus.AddComponent<Rigidbody>();
-		car.FL = Add<WheelCollider>("FL", bus);
-		car.FR = Add<WheelCollider>("FR", bus);
-		car.RL = Add<WheelCollider>("RL", bus);
-		car.RR = Add<WheelCollider>("RR", bus);
-		car.FL_Transform = Obj("FL_Mesh", bus).transform;
-		car.FR_Transform = Obj("FR_Mesh", bus).transform;
-		car.RL_Transform = Obj("RL_Mesh", bus).transform;
-		car.RR_Transform = Obj("RR_Mesh", bus).transform;
+		car.FL = Wheel("FL", bus, out car.FL_Transform);
+		car.FR = Wheel("FR", bus, out car.FR_Transform);
+		car.RL = Wheel("RL", bus, out car.RL_Transform);
+		car.RR = Wheel("RR", bus, out car.RR_Transform);
 		car.CarCrash = new AudioClip { name = "CarCrash" };
 		car.skin = Skin();
 		car.GPBG = Tex("GPBG");
@@ -232,14 +234,10 @@ public static class Scenes {
 		CanControlScript can = truck.AddComponent<CanControlScript>();
 		truck.AddComponent<AudioSource>();
 		truck.AddComponent<Rigidbody>();
-		can.FL = Add<WheelCollider>("FL", truck);
-		can.FR = Add<WheelCollider>("FR", truck);
-		can.RL = Add<WheelCollider>("RL", truck);
-		can.RR = Add<WheelCollider>("RR", truck);
-		can.FL_Transform = Obj("FL_Mesh", truck).transform;
-		can.FR_Transform = Obj("FR_Mesh", truck).transform;
-		can.RL_Transform = Obj("RL_Mesh", truck).transform;
-		can.RR_Transform = Obj("RR_Mesh", truck).transform;
+		can.FL = Wheel("FL", truck, out can.FL_Transform);
+		can.FR = Wheel("FR", truck, out can.FR_Transform);
+		can.RL = Wheel("RL", truck, out can.RL_Transform);
+		can.RR = Wheel("RR", truck, out can.RR_Transform);
 		can.waterFall = Obj("Water", truck);
 		can.waterFall.AddComponent<ParticleEmitter>();
 		can.waterFall.AddComponent<AudioSource>();

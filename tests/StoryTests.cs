@@ -75,8 +75,8 @@ public class StoryTests {
 		game.Run("frames 60");
 		Assert.Equal(3, Game.Find<Transform>("Walker").position.z, 2);
 		Assert.NotEqual(new Vector3(0, 10, -20).ToString(), orbit.position.ToString());
-		Vector3 look = orbit.forward, want = (new Vector3(0, 4, 10) - orbit.position).normalized;
-		Assert.True(Vector3.Dot(look, want) > 0.999f);
+		Vector3 look = orbit.rotation * Vector3.forward, want = (new Vector3(0, 4, 10) - orbit.position).normalized;
+		Assert.True(look.x * want.x + look.y * want.y + look.z * want.z > 0.999f);
 	}
 
 	[Fact]

@@ -8,16 +8,12 @@ namespace UnityEngine {
 	}
 
 	public class AudioSource : Behaviour {
-		public AudioClip clip;
 		public bool mute;
 		public float pitch = 1;
 		public bool isPlaying;
 		public AudioClip lastPlayed;
 
-		public void Play () {
-			isPlaying = true;
-			lastPlayed = clip;
-		}
+		public void Play () { isPlaying = true; }
 
 		public void Stop () { isPlaying = false; }
 

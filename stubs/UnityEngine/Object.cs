@@ -170,7 +170,6 @@ namespace UnityEngine {
 		}
 
 		public Vector3 up { get { return rotation * Vector3.up; } }
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		public void Rotate (Vector3 eulers) { rotation = rotation * Quaternion.Euler(eulers); }
 		public void Rotate (float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
