@@ -58,6 +58,19 @@ public class AdTests {
 	}
 
 	[Fact]
+	public void AShortReplyIsPrintedAsAnErrorAfterStoringTheCodesBeforeIt () {
+		int port = Server("7,4");
+		Game game = new Game();
+		game.Until("Connection Failed!");
+		Game.Find<DB>("DB").GET("http://127.0.0.1:" + port + "/getdata/a.php?ID=b");
+		Assert.Contains("IndexOutOfRangeException: Index was outside the bounds of the array.", game.Until("Exception"));
+		Assert.Equal("7", PlayerPrefs.GetString("onLoad"));
+		Assert.Equal("4", PlayerPrefs.GetString("onPause"));
+		Assert.Equal("2", PlayerPrefs.GetString("onGameOver"));
+		Assert.Contains("Show Heyzap reward video", game.Run("frames 130"));
+	}
+
+	[Fact]
 	public void TheGameAsksTheAdConfigServerThroughTheProxySetting () {
 		int port = Server("1,3,2,0,6");
 		ProcessStartInfo start = new ProcessStartInfo("dotnet", Path.Combine(System.AppContext.BaseDirectory, "Host.dll")) { RedirectStandardInput = true, RedirectStandardOutput = true };

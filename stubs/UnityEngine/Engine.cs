@@ -8,13 +8,14 @@ using System.Reflection;
 namespace UnityEngine {
 
 	public static class Engine {
-		public class Pending {
-			public MonoBehaviour owner;
-			public string method;
-			public IEnumerator routine;
-			public double due;
-			public int frame;
-			public WWW www;
+		// A due Invoke, or a coroutine waiting for its time, its next frame or its request.
+		internal class Pending {
+			internal MonoBehaviour owner;
+			internal string method;
+			internal IEnumerator routine;
+			internal double due;
+			internal int frame;
+			internal WWW www;
 		}
 
 		public class Drawn {
@@ -105,8 +106,8 @@ namespace UnityEngine {
 			}
 		}
 
-		// Runs one frame of 1/60 s, in Unity's order.
-		// While a request is out, frames take their 1/60 s of real time too.
+		// Runs one frame of 1/60 s, in Unity's order; while a request is out, it takes that much
+		// real time too.
 		public static void Frame () {
 			if (routines.Any(p => p.www != null && !p.www.isDone)) {
 				System.Threading.Thread.Sleep(16);

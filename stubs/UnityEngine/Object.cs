@@ -135,7 +135,6 @@ namespace UnityEngine {
 		public AudioSource audio { get { return gameObject.audio; } }
 		public Animation animation { get { return gameObject.animation; } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-		public Renderer renderer { get { return gameObject.renderer; } }
 		public ParticleEmitter particleEmitter { get { return gameObject.particleEmitter; } }
 
 		public T GetComponent<T> () where T : class { return gameObject.GetComponent<T>(); }
