@@ -50,8 +50,14 @@ public class Host {
 		Engine.Frame();
 	}
 
+	// A name, or a path of names from a top object, inactive objects included.
 	static GameObject Named (string name) {
-		return Engine.objects.Where(o => o.name == name).OrderBy(o => !o.activeInHierarchy).FirstOrDefault();
+		string[] path = name.Split('/');
+		Transform t = Engine.objects.Where(o => o.name == path[0] && (path.Length == 1 || o.transform.parent == null)).OrderBy(o => !o.activeInHierarchy).Select(o => o.transform).FirstOrDefault();
+		for (int i = 1; i < path.Length && t != null; i++) {
+			t = t.FindChild(path[i]);
+		}
+		return t.gameObject;
 	}
 
 	// Runs one command; false once the game has quit.
@@ -96,7 +102,8 @@ public class Host {
 				Engine.rpm = f(1);
 				break;
 			case "place":
-				Named(w[1]).transform.position = new Vector3(f(2), f(3), f(4));
+				int n = w.Length - 3;
+				Named(string.Join(" ", w, 1, n - 1)).transform.position = new Vector3(f(n), f(n + 1), f(n + 2));
 				break;
 			case "load":
 				Engine.Load(int.Parse(w[1]));
@@ -105,7 +112,7 @@ public class Host {
 				PrintScreen();
 				break;
 			case "show":
-				Show(Named(w[1]));
+				Show(Named(string.Join(" ", w, 1, w.Length - 1)));
 				break;
 			case "prefs":
 				foreach (KeyValuePair<string, object> p in PlayerPrefs.prefs) {

@@ -315,9 +315,10 @@ public static class Scenes {
 		orbit.transform.position = new Vector3(0, 10, -20);
 		orbit.AddComponent<cam_rotat>().point1 = Point("OrbitPoint", new Vector3(0, 0, 10));
 
-		Obj("CameraOn").AddComponent<activatecamera>().camera = Add<Camera>("TurnedOnCam").gameObject;
+		GameObject turnedOn = Add<Camera>("TurnedOnCam").gameObject;
+		turnedOn.SetActive(false);
+		Obj("CameraOn").AddComponent<activatecamera>().camera = turnedOn;
 		Obj("CameraOff").AddComponent<deactivate>().camera = Add<Camera>("TurnedOffCam").gameObject;
-		Obj("TurnedOnCam").SetActive(false);
 
 		istrigger dummy = Obj("Dummy").AddComponent<istrigger>();
 		dummy.ragdol = Obj("Ragdoll");

@@ -176,11 +176,9 @@ public class FireTests {
 
 	[Fact]
 	public void TheSoundSettingSetsTheListenersVolume () {
-		new Game(6).Run("frames 1");
-		Assert.Equal(0, AudioListener.volume);
+		Assert.Contains("AudioListener: volume 0", new Game(6).Run("frames 1"));
 		Game game = new Game();
 		PlayerPrefs.SetInt("Sound", 1);
-		game.Run("frames 1", "load 6", "frames 1");
-		Assert.Equal(1, AudioListener.volume);
+		Assert.Contains("AudioListener: volume 1", game.Run("frames 1", "load 6", "frames 1"));
 	}
 }

@@ -81,7 +81,10 @@ public class StoryTests {
 
 	[Fact]
 	public void CamerasAreTurnedOnAndOffAtTheStart () {
-		new Game(12).Run("frames 1");
+		Game game = new Game(12);
+		Assert.False(Active("TurnedOnCam"));
+		Assert.True(Active("TurnedOffCam"));
+		game.Run("frames 1");
 		Assert.True(Active("TurnedOnCam"));
 		Assert.False(Active("TurnedOffCam"));
 	}

@@ -21,7 +21,15 @@ namespace UnityEngine {
 	}
 
 	public static class AudioListener {
-		public static float volume = 1;
+		static float level = 1;
+
+		public static float volume {
+			get { return level; }
+			set {
+				level = value;
+				Console.WriteLine("AudioListener: volume " + value);
+			}
+		}
 	}
 
 	public class AnimationState {
