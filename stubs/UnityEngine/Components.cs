@@ -21,14 +21,8 @@ namespace UnityEngine {
 	}
 
 	public static class AudioListener {
-		static float level = 1;
-
 		public static float volume {
-			get { return level; }
-			set {
-				level = value;
-				Console.WriteLine("AudioListener: volume " + value);
-			}
+			set { Console.WriteLine("AudioListener: volume " + value); }
 		}
 	}
 
