@@ -283,9 +283,9 @@ public class CanControlScript : MonoBehaviour {
 
 		// Two danger rings around the fire: 8 to 15 units costs 0.1 health per frame, under 8
 		// costs 0.3 per frame. The cost is per frame, not per second, so the drain speeds up with
-		// frame rate.
+		// frame rate; it is scaled by timeScale, so nothing drains while a menu has stopped time.
 		if (Vector3.Distance(transform.position, firePlace.transform.position) < 15 && Vector3.Distance(transform.position, firePlace.transform.position) >= 8) {
-			truckHealth -= 0.1f;
+			truckHealth -= 0.1f * Time.timeScale;
 			truckHealthLerp = true;
 			truckHealthVal = 0;
 			// Sets both flags and restarts the warning fade at full opacity only when one of them
@@ -298,7 +298,7 @@ public class CanControlScript : MonoBehaviour {
 				positive = false;
 			}
 		} else if (Vector3.Distance(transform.position, firePlace.transform.position) < 8) {
-			truckHealth -= 0.3f;
+			truckHealth -= 0.3f * Time.timeScale;
 			truckHealthLerp = true;
 			truckHealthVal = 0;
 			if (!closeToFire || !closeToFire2) {
@@ -410,13 +410,13 @@ public class CanControlScript : MonoBehaviour {
 
 		// Rear meshes spin around X while front meshes spin around Z, so each mesh's local axes
 		// must match its rotation axis.
-		RL_Transform.Rotate((RR.rpm / 60) * 360 * Time.deltaTime, 0, 0);
-		RR_Transform.Rotate((RL.rpm / 60) * 360 * Time.deltaTime, 0, 0);
+		RL_Transform.Rotate((RL.rpm / 60) * 360 * Time.deltaTime, 0, 0);
+		RR_Transform.Rotate((RR.rpm / 60) * 360 * Time.deltaTime, 0, 0);
 
 		// Front meshes are rebuilt from the steer angle plus their current roll, so steering does
 		// not build up across frames.
 		FR_Transform.localEulerAngles = new Vector3(0, steerAngle, FR_Transform.localEulerAngles.z);
-		FL_Transform.localEulerAngles = new Vector3(0, steerAngle, FR_Transform.localEulerAngles.z);
+		FL_Transform.localEulerAngles = new Vector3(0, steerAngle, FL_Transform.localEulerAngles.z);
 
 
 		if (!zeroHealth && !GameOver && !LevelCompleted && !GamePaused) {

@@ -85,16 +85,18 @@ public class FireTests {
 	}
 
 	// Under 8 units the truck loses 0.3 a frame, from 8 to 15 units 0.1, so only the inner ring
-	// empties its 100 within 340 frames.
+	// empties its 100 within 340 frames; nothing drains while the game is paused.
 	[Fact]
-	public void TheInnerDangerRingDrainsFasterAndFlashesTheWarning () {
+	public void TheInnerDangerRingDrainsFasterAndFlashesTheWarningButNotWhilePaused () {
 		Game game = Started();
 		game.Run("place Truck 0 0 30", "frames 20");
 		Assert.True(Game.Drew("stay3"));
 		game.Run("frames 320");
 		Assert.False(Blasted());
 		game = Started();
-		game.Run("place Truck 0 0 35", "frames 340");
+		game.Run("place Truck 0 0 35", "key Escape", "frames 400");
+		Assert.False(Blasted());
+		game.Run("click 300 500", "frames 340");
 		Assert.True(Blasted());
 	}
 
