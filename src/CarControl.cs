@@ -38,7 +38,7 @@ public class CarControl : MonoBehaviour
                 Touch touch = touches[i];
                 if (touch.fingerId == this.touchId)
                 {
-                    this.FTouchPostion = touch.position;
+                    this.FTouchPostion = new Vector2(touch.position.x, (float)Screen.height - touch.position.y);
                     if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
                     {
                         this.WheelTouched = false;
@@ -46,6 +46,7 @@ public class CarControl : MonoBehaviour
                 }
             }
            
+            // The touch is kept in GUI space (y down), as WheelCenter is.
             // Vector2.Angle is unsigned (0 to 180), so the side of the centre decides the turn
             // direction below; the change since last frame, not the angle itself, moves the wheel.
             float single = Vector2.Angle(Vector2.up, this.FTouchPostion - this.WheelCenter);
@@ -85,7 +86,7 @@ public class CarControl : MonoBehaviour
                 if (touch1.phase == TouchPhase.Began && this.WheelPos.Contains(new Vector2(touch1.position.x, (float)Screen.height - touch1.position.y)))
                 {
                     this.WheelTouched = true;
-                    this.wheelTempAngle = Vector2.Angle(Vector2.up, touch1.position - this.WheelCenter);
+                    this.wheelTempAngle = Vector2.Angle(Vector2.up, new Vector2(touch1.position.x, (float)Screen.height - touch1.position.y) - this.WheelCenter);
                     this.touchId = touch1.fingerId;
                 }
             }

@@ -114,13 +114,14 @@ public class StoryTests {
 	[Fact]
 	public void TheWheelTurnsWithTheDragWithinItsLimitAndSpringsBack () {
 		Game game = new Game(12);
-		game.Run("touch 3 Began 189 500", "frames 1", "touch 3 Moved 289 500 3", "frames 3");
-		Assert.True(Engine.drawn.Exists(d => d.what == "SteeringWheel" && d.rotation > 20));
-		Assert.True(Engine.drawn.Exists(d => d.what == "Pivot" && d.rotation > 20));
-		game.Run("touch 3 Ended 289 500", "frames 30");
+		// From straight below the pivot at (189, 468) to 45 degrees clockwise round it.
+		game.Run("touch 3 Began 189 568", "frames 1", "touch 3 Moved 89 568 3", "frames 3");
+		Assert.True(Engine.drawn.Exists(d => d.what == "SteeringWheel" && System.Math.Abs(d.rotation - 45) < 0.1f));
+		Assert.True(Engine.drawn.Exists(d => d.what == "Pivot" && System.Math.Abs(d.rotation - 45) < 0.1f));
+		game.Run("touch 3 Ended 89 568", "frames 30");
 		Assert.True(Engine.drawn.Exists(d => d.what == "SteeringWheel" && d.rotation == 0));
 		Game.Find<CarControl>("CarControl").MaxRotAngle = 10;
-		game.Run("touch 3 Began 189 500", "frames 1", "touch 3 Moved 289 500 3", "frames 3");
+		game.Run("touch 3 Began 189 568", "frames 1", "touch 3 Moved 89 568 3", "frames 3");
 		Assert.True(Engine.drawn.Exists(d => d.what == "SteeringWheel" && d.rotation == 10));
 	}
 }
