@@ -184,10 +184,10 @@ public class CarControlScript : MonoBehaviour {
 			GameOver = true;
 			IsGameOverAd=true;
 		}
-		// While these boarding passengers are inactive, the shared two-second timer counts down
-		// before the main camera comes back. The branch for the other stop counts down the same
-		// timer.
-		if(!Pessengers.activeInHierarchy)
+		// While these boarding passengers are inactive and Stops is 1, the shared two-second timer
+		// counts down before the main camera comes back. The branch for the other stop counts down
+		// the same timer, which the second boarding sets back to 2 s.
+		if(!Pessengers.activeInHierarchy && Stops==1)
 		{
 			timer-=Time.deltaTime;
 			if(timer<0)
@@ -283,6 +283,7 @@ public class CarControlScript : MonoBehaviour {
 			{
 				MainCam.SetActive(false);
 				OtherPessengerCam.SetActive(true);
+				timer = 2f;
 			OtherPetrolScript.enabled = true;
 			OtherPetrolScript2.enabled = true;
 			OtherPetrolScript3.enabled = true;
@@ -366,11 +367,21 @@ public class CarControlScript : MonoBehaviour {
 		{
 		if(Input.GetMouseButton(0) && AccTexture.HitTest(Input.mousePosition) && !DisableButtons)
 		{
-		// Torque is scaled by frame time, so the push per frame depends on the frame rate.
+		// Torque is scaled by frame time, so the push per frame depends on the frame rate. Above
+		// TopSpeed the motor is cut, as on the touch pedal.
+		if(CurrentSpeed<=TopSpeed)
+		{
 		FL.motorTorque=500 * Time.deltaTime;
 		FR.motorTorque=500 * Time.deltaTime;
 		RL.motorTorque=500 * Time.deltaTime;
 		RR.motorTorque=500 * Time.deltaTime;
+		}else
+		{
+			FL.motorTorque=0;
+			FR.motorTorque=0;
+			RL.motorTorque=0;
+			RR.motorTorque=0;
+		}
 		}
 		}else{
 		
@@ -395,9 +406,8 @@ public class CarControlScript : MonoBehaviour {
 		
 		}
 		
-		// This toggles on every frame the button is held, so a long press can flip the direction
-		// more than once.
-		if(Input.GetMouseButton(0) && ReverseT.HitTest(Input.mousePosition))
+		// This toggles once a press, in the frame the button goes down.
+		if(Input.GetMouseButtonDown(0) && ReverseT.HitTest(Input.mousePosition))
 		{
 			Reverse = !Reverse;
 		}
@@ -410,8 +420,8 @@ public class CarControlScript : MonoBehaviour {
 		// spin of the visible wheel.
 		FR_Transform.Rotate(FR.rpm / 60 * 360 * Time.deltaTime,0,0);
 		FL_Transform.Rotate(FL.rpm / 60 * 360 * Time.deltaTime,0,0);
-		RL_Transform.Rotate(RR.rpm / 60 * 360 * Time.deltaTime,0,0);
-		RR_Transform.Rotate(RL.rpm / 60 * 360 * Time.deltaTime,0,0);
+		RL_Transform.Rotate(RL.rpm / 60 * 360 * Time.deltaTime,0,0);
+		RR_Transform.Rotate(RR.rpm / 60 * 360 * Time.deltaTime,0,0);
 		
 		FR_Transform.localEulerAngles = new Vector3(0, steerAngle - FR_Transform.localEulerAngles.z, 0);
 		FL_Transform.localEulerAngles = new Vector3(0, steerAngle - FL_Transform.localEulerAngles.z, 0);
@@ -443,6 +453,7 @@ public class CarControlScript : MonoBehaviour {
 				{
 					MainCam.SetActive(false);
 					OtherPessengerCam.SetActive(true);
+					timer = 2f;
 					OtherPetrolScript.enabled = true;
 					OtherPetrolScript2.enabled = true;
 					OtherPetrolScript3.enabled = true;
@@ -718,8 +729,8 @@ public class CarControlScript : MonoBehaviour {
 			BusStop2.renderer.material.mainTexture = BusStopT;
 			BusStop3.renderer.material.mainTexture = BusStopT;
 			BusStop4.renderer.material.mainTexture = BusStopT;
-			ArrowEnd.SetActive(false);
-			ArrowEnd1.SetActive(false);
+			ArrowEnd.SetActive(true);
+			ArrowEnd1.SetActive(true);
 		}
 	}
 	
@@ -745,6 +756,7 @@ public class CarControlScript : MonoBehaviour {
 			GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),GPBG);
 			if(GUI.Button(new Rect(Screen.width*0.8f,Screen.height*0.9f,Screen.width*0.15f,Screen.height*0.09f),string.Empty,skin.customStyles[6]))
 			{
+				Time.timeScale=1;
 				GamePaused = false;
 				audio.mute = false;
 			}	

@@ -33,7 +33,7 @@ public class BusTests {
 		Assert.Equal(100, Wheel("FR").brakeTorque);
 		game.Run("frames 1");
 		Assert.Equal(0, Wheel("FR").brakeTorque);
-		game.Run("mouse 1200 480", "frames 1");
+		game.Run("mouse 1200 480 2", "frames 2");
 		Assert.True(Game.Find<CarControlScript>("Bus").Reverse);
 		game.Run("mouse 1200 600", "frames 1");
 		Assert.Equal(-Torque, Wheel("FL").motorTorque, 3);
@@ -88,7 +88,9 @@ public class BusTests {
 		Assert.True(Active("PessengersOut"));
 		game.Run("frames 400", "send Bus OnTriggerExit BusStopEnd", "send Bus OnTriggerEnter BusStop", "frames 2", "touch 1 Began 620 640", "frames 1");
 		Assert.True(Active("OtherPessengerCam"));
-		game.Run("frames 400", "send Bus OnTriggerExit BusStop", "send Bus OnTriggerEnter BusStopEnd", "frames 2", "touch 1 Began 760 640", "frames 1");
+		game.Run("frames 150", "touch 1 Stationary 1200 600", "frames 1");
+		Assert.Equal(0, Wheel("FL").motorTorque);
+		game.Run("frames 250", "send Bus OnTriggerExit BusStop", "send Bus OnTriggerEnter BusStopEnd", "frames 2", "touch 1 Began 760 640", "frames 1");
 		Assert.Equal(0, PlayerPrefs.GetInt("L1Completed"));
 		game.Run("frames 400");
 		Assert.True(Game.Drew("LCBG"));
@@ -126,6 +128,9 @@ public class BusTests {
 		Assert.True(Game.Drew("GPBG"));
 		Assert.Equal(0, Time.timeScale);
 		game.Run("click 300 350", "frames 2");
+		Assert.False(Game.Drew("GPBG"));
+		Assert.Equal(1, Time.timeScale);
+		game.Run("key Escape", "frames 2", "click 1100 680", "frames 2");
 		Assert.False(Game.Drew("GPBG"));
 		Assert.Equal(1, Time.timeScale);
 		Assert.Contains("scene 2", game.Run("key Escape", "frames 2", "click 640 350", "frames 1"));

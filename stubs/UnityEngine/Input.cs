@@ -29,9 +29,10 @@ namespace UnityEngine {
 		public static bool GetKeyDown (KeyCode key) { return keys.Contains(key) && !lastKeys.Contains(key); }
 		public static bool GetKeyUp (KeyCode key) { return !keys.Contains(key) && lastKeys.Contains(key); }
 		public static bool GetMouseButton (int button) { return button == 0 && mouse; }
+		public static bool GetMouseButtonDown (int button) { return button == 0 && mouse && !lastMouse; }
 
 		public static bool anyKeyDown {
-			get { return !keys.IsSubsetOf(lastKeys) || mouse && !lastMouse; }
+			get { return !keys.IsSubsetOf(lastKeys) || GetMouseButtonDown(0); }
 		}
 	}
 }
