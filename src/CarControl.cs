@@ -21,7 +21,7 @@ public class CarControl : MonoBehaviour
 
     private void Start()
     {
-        this.WheelPos = new Rect((float)Screen.width * .05f, (float)Screen.height * 0.65f, wheelSize, wheelSize);
+        this.WheelPos = new Rect(Screen.width * .05f, Screen.height * 0.65f, wheelSize, wheelSize);
         // Sits at the horizontal middle of the wheel's top edge, not the rect's centre.
         this.WheelCenter = new Vector2(this.WheelPos.x + this.WheelPos.width * 0.5f, this.WheelPos.y);
 
@@ -33,12 +33,12 @@ public class CarControl : MonoBehaviour
         if (this.WheelTouched)
         {
             Touch[] touches = Input.touches;
-            for (int i = 0; i < (int)touches.Length; i++)
+            for (int i = 0; i < touches.Length; i++)
             {
                 Touch touch = touches[i];
                 if (touch.fingerId == this.touchId)
                 {
-                    this.FTouchPostion = new Vector2(touch.position.x, (float)Screen.height - touch.position.y);
+                    this.FTouchPostion = new Vector2(touch.position.x, Screen.height - touch.position.y);
                     if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
                     {
                         this.WheelTouched = false;
@@ -49,18 +49,18 @@ public class CarControl : MonoBehaviour
             // The touch is kept in GUI space (y down), as WheelCenter is.
             // Vector2.Angle is unsigned (0 to 180), so the side of the centre decides the turn
             // direction below; the change since last frame, not the angle itself, moves the wheel.
-            float single = Vector2.Angle(Vector2.up, this.FTouchPostion - this.WheelCenter);
+            float angle = Vector2.Angle(Vector2.up, this.FTouchPostion - this.WheelCenter);
             // Within 20 pixels of the centre the angle swings wildly, so such moves are ignored,
             // though wheelTempAngle is still updated.
             if (Vector2.Distance(this.FTouchPostion, this.WheelCenter) > 20f)
             {
                 if (this.FTouchPostion.x <= this.WheelCenter.x)
                 {
-                    this.wheelAngle = this.wheelAngle + (single - this.wheelTempAngle);
+                    this.wheelAngle = this.wheelAngle + (angle - this.wheelTempAngle);
                 }
                 else
                 {
-                    this.wheelAngle = this.wheelAngle - (single - this.wheelTempAngle);
+                    this.wheelAngle = this.wheelAngle - (angle - this.wheelTempAngle);
                 }
             }
             // Clamped to plus or minus MaxRotAngle; with 500 the wheel can turn past a full circle
@@ -73,41 +73,41 @@ public class CarControl : MonoBehaviour
             {
                 this.wheelAngle = -this.MaxRotAngle;
             }
-            this.wheelTempAngle = single;
+            this.wheelTempAngle = angle;
         }
         else
         {
-            Touch[] touchArray = Input.touches;
-            for (int j = 0; j < (int)touchArray.Length; j++)
+            Touch[] touches = Input.touches;
+            for (int i = 0; i < touches.Length; i++)
             {
-                Touch touch1 = touchArray[j];
+                Touch touch = touches[i];
                 // WheelPos is in GUI space (y down from the top), but touch y runs up from the
                 // bottom, so y is flipped before the hit test.
-                if (touch1.phase == TouchPhase.Began && this.WheelPos.Contains(new Vector2(touch1.position.x, (float)Screen.height - touch1.position.y)))
+                if (touch.phase == TouchPhase.Began && this.WheelPos.Contains(new Vector2(touch.position.x, Screen.height - touch.position.y)))
                 {
                     this.WheelTouched = true;
-                    this.wheelTempAngle = Vector2.Angle(Vector2.up, new Vector2(touch1.position.x, (float)Screen.height - touch1.position.y) - this.WheelCenter);
-                    this.touchId = touch1.fingerId;
+                    this.wheelTempAngle = Vector2.Angle(Vector2.up, new Vector2(touch.position.x, Screen.height - touch.position.y) - this.WheelCenter);
+                    this.touchId = touch.fingerId;
                 }
             }
             if (!Mathf.Approximately(0f, this.wheelAngle))
             {
                 // Return speed in degrees per second; at 200 and 60 fps the wheel moves about 3.3
                 // degrees per frame.
-                float wheelBackSpeed = this.WheelBackSpeed * Time.deltaTime;
+                float deltaAngle = this.WheelBackSpeed * Time.deltaTime;
                 // Snaps to zero instead of overshooting when the step is larger than what remains.
-                if (Mathf.Abs(wheelBackSpeed) > Mathf.Abs(this.wheelAngle))
+                if (Mathf.Abs(deltaAngle) > Mathf.Abs(this.wheelAngle))
                 {
                     this.wheelAngle = 0f;
                     return;
                 }
                 if (this.wheelAngle > 0f)
                 {
-                   this.wheelAngle = this.wheelAngle - wheelBackSpeed;
+                   this.wheelAngle = this.wheelAngle - deltaAngle;
                 }
                 else
                 {
-                 this.wheelAngle = this.wheelAngle + wheelBackSpeed;
+                 this.wheelAngle = this.wheelAngle + deltaAngle;
                 }
             }
         }
