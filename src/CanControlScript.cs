@@ -194,7 +194,7 @@ public class CanControlScript : MonoBehaviour {
 		WheelTouched = false;
 		// Wheel rect is square, sized from screen width in both dimensions, and placed at 55% of
 		// screen height in GUI coordinates.
-		SteerWheelRect = new Rect(Screen.width * 0.02f, (float)Screen.height * 0.55f, (float)Screen.width * 0.25f, (float)Screen.width * 0.25f);
+		SteerWheelRect = new Rect(Screen.width * 0.02f, Screen.height * 0.55f, Screen.width * 0.25f, Screen.width * 0.25f);
 		SteerWheelCenter = new Vector2(SteerWheelRect.x + SteerWheelRect.width * 0.5f, Screen.height - SteerWheelRect.y - SteerWheelRect.height * 0.5f);
 
 		SteerWheelAngle = 0;
@@ -327,7 +327,7 @@ public class CanControlScript : MonoBehaviour {
 			zeroHealth = true;
 			rigidbody.AddForce(transform.up * 1000000);
 			audio.PlayOneShot(blastSFX);
-			GameObject eff = Instantiate(blastEff, waterFall.transform.position + new Vector3(0, -1, 4), transform.rotation) as GameObject;
+			Instantiate(blastEff, waterFall.transform.position + new Vector3(0, -1, 4), transform.rotation);
 			Invoke("CallGameOver", 5f);
 		}
 
