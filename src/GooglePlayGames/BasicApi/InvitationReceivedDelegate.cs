@@ -1,5 +1,4 @@
 using GooglePlayGames.BasicApi.Multiplayer;
-using System.Runtime.CompilerServices;
 
 namespace GooglePlayGames.BasicApi
 {

@@ -1,5 +1,4 @@
 using GooglePlayGames.BasicApi;
-using System.Runtime.CompilerServices;
 
 namespace GooglePlayGames.Native
 {

@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-
 namespace GooglePlayGames.BasicApi.SavedGame
 {
 	public interface IConflictResolver
